@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using System.Net;
 using System.IO;
@@ -10,6 +11,7 @@ namespace TordaNia
 {
     class Common
     {
+        public static string methodology = "Jack Pot";
         public static Settings settings { get; set; }
         public static bool checkUrlVisit(string url)
         {
@@ -124,6 +126,13 @@ namespace TordaNia
     {
         public string Phone { get; set; }
         public string Password { get; set; }
+    }
+    public class Group
+    {
+        public string GroupContent { get; set; }
+        public string CharacterAmount { get; set; }
+        public string SegmentAmount { get; set; }
+        public List<string> SegmentIDList { get; set; }
     }
 
 }
