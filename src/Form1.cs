@@ -298,7 +298,7 @@ namespace TordaNia
                         // The segment pattern matches a mrk seg element lazily up to the nearest
                         // closing mrk. The negative lookahead stops a match from running across
                         // the start of another seg mark.
-                        if (!c_input_file_str.Contains(@"<mrk mtype=""seg""")) { txtRepl_Content_Str1 = @"<mrk mtype=""seg""([^>]+)>((?!<mrk mtype=""seg"")[\s\S])*?<\/mrk>"; }
+                        txtRepl_Content_Str1 = @"<mrk mtype=""seg""([^>]+)>((?!<mrk mtype=""seg"")[\s\S])*?<\/mrk>";
                         MatchCollection match_mrk_ele_str = Regex.Matches(c_input_file_str, txtRepl_Content_Str1, ro);
                         if (match_mrk_ele_str.Count > 0)
                         {
@@ -310,14 +310,14 @@ namespace TordaNia
                                 string current_seg_content = match_mrk_ele_str[x].Groups[0].Value.ToString();
                                 list.Add(current_seg_content);
                                 string tmp_ele = Regex.Replace(current_seg_content, "<mrk mtype=\"seg\"[^>]+>|<\\/mrk>", "", ro);
-                                MatchCollection seg_ids = Regex.Matches(tmp_ele, "<g id=\"[^>]+>", ro);
+                                MatchCollection seg_ids = Regex.Matches(tmp_ele, "<g id=\"[^>]+>((?:(?!<mrk)[\\s\\S])+?)</(bpt|ph|ept)>", ro);
                                 if (seg_ids.Count > 0)
                                 {
                                     ff_num = seg_ids.Count;
                                     for (int seg_id_num = 0; seg_id_num < seg_ids.Count; seg_id_num++)
                                     {
-                                        string inline_type = seg_ids[seg_id_num].Groups[1].Value.ToString();
-                                        string val = seg_ids[seg_id_num].Groups[2].Value.ToString();
+                                        string inline_type = seg_ids[seg_id_num].Groups[2].Value.ToString();
+                                        string val = seg_ids[seg_id_num].Groups[1].Value.ToString();
 
                                         // The segment is skipped when the comment mark's first
                                         // attribute group reads "locked", compared without regard
@@ -476,10 +476,7 @@ namespace TordaNia
                         }
 
                         List<List<string>> segmentNum_ele_list = new List<List<string>>();
-                        if (!c_input_file_str.Contains(@"<mrk mtype=""seg"""))
-                        {
-                            txtRepl_Content_Str1 = @"<mrk mtype=""seg""([^>]+)>((?!<mrk mtype=""seg"")[\s\S])*?<\/mrk>";
-                        }
+                        txtRepl_Content_Str1 = @"<mrk mtype=""seg""([^>]+)>((?!<mrk mtype=""seg"")[\s\S])*?<\/mrk>";
                         MatchCollection match_mrk_ele_str = Regex.Matches(c_input_file_str, txtRepl_Content_Str1, ro);
                         if (match_mrk_ele_str.Count > 0)
                         {
@@ -493,18 +490,16 @@ namespace TordaNia
                                 list.Add(current_seg_content);
                                 string tmp_ele = Regex.Replace(current_seg_content, "<mrk mtype=\"seg\"[^>]+>|<\\/mrk>", "", ro);
                                 // Each g element is matched up to the closing bpt, ph or ept tag.
-                                // Its text is appended to contents before counting, so every
-                                // iteration counts the whole accumulated text again. With pieces
-                                // of 3 and 4 characters, num becomes 3 + 7 = 10.
-                                MatchCollection seg_ids = Regex.Matches(current_seg_content, @"<g id=""[^>]+>((?!<mrk)[\s\S])+?</(bpt|ph|ept)>", ro);
+                                // Its text is appended to contents, and the segment's count is
+                                // that of all its pieces' text: with pieces of 3 and 4 characters,
+                                // num becomes 7.
+                                MatchCollection seg_ids = Regex.Matches(current_seg_content, @"<g id=""[^>]+>(((?!<mrk)[\s\S])+?)</(bpt|ph|ept)>", ro);
                                 if (seg_ids.Count > 0)
                                 {
                                     for (int seg_id_num = 0; seg_id_num < seg_ids.Count; seg_id_num++)
                                     {
                                         contents = contents + seg_ids[seg_id_num].Groups[1].Value.ToString();
-                                        // This counts the accumulated contents, not only the
-                                        // current piece. See the worked numbers above.
-                                        num += countCharacters(contents, inlineList, lang);
+                                        num = countCharacters(contents, inlineList, lang);
                                     }
                                 }
                                 list.Add(num.ToString());
@@ -626,10 +621,7 @@ namespace TordaNia
                         }
 
                         List<Group> segmentNum_ele_list = new List<Group>();
-                        if (!c_input_file_str.Contains(@"<mrk mtype=""seg"""))
-                        {
-                            txtRepl_Content_Str1 = @"<mrk mtype=""seg""([^>]+)>((?!<mrk mtype=""seg"")[\s\S])*?<\/mrk>";
-                        }
+                        txtRepl_Content_Str1 = @"<mrk mtype=""seg""([^>]+)>((?!<mrk mtype=""seg"")[\s\S])*?<\/mrk>";
                         MatchCollection match_mrk_ele_str = Regex.Matches(c_input_file_str, txtRepl_Content_Str1, ro);
                         if (match_mrk_ele_str.Count > 0)
                         {
@@ -643,22 +635,20 @@ namespace TordaNia
                                 group.GroupContent = current_seg_content;
                                 string tmp_ele = Regex.Replace(current_seg_content, "<mrk mtype=\"seg\"[^>]+>|<\\/mrk>", "", ro);
                                 // characters
-                                MatchCollection seg_ids = Regex.Matches(current_seg_content, @"<g id=""[^>]+>((?!<mrk)[\s\S])+?</(bpt|ph|ept)>", ro);
+                                MatchCollection seg_ids = Regex.Matches(current_seg_content, @"<g id=""[^>]+>(((?!<mrk)[\s\S])+?)</(bpt|ph|ept)>", ro);
                                 if (seg_ids.Count > 0)
                                 {
                                     for (int seg_id_num = 0; seg_id_num < seg_ids.Count; seg_id_num++)
                                     {
                                         contents = contents + seg_ids[seg_id_num].Groups[1].Value.ToString();
-                                        // Counting accumulates in the same way as the part split.
-                                        // Group.CharacterAmount therefore holds the running sum of
-                                        // counts over growing prefixes.
-                                        num += countCharacters(contents, inlineList, lang);
+                                        // Counting works in the same way as the part split.
+                                        num = countCharacters(contents, inlineList, lang);
                                     }
                                 }
                                 group.CharacterAmount = num.ToString();
                                 // segment key
                                 List<string> idline_list = new List<string>();
-                                seg_ids = Regex.Matches(tmp_ele, @"<g id=""[^>]+>", ro);
+                                seg_ids = Regex.Matches(tmp_ele, @"<g id=""([^""]+)""[^>]*>", ro);
                                 if (seg_ids.Count > 0)
                                 {
                                     repl_seg_num = seg_ids.Count;
@@ -1254,7 +1244,7 @@ namespace TordaNia
             // stays.
             if (lang != "chinese" && lang != "?????")
             {
-                inputst = Regex.Replace(inputst, "(?<punc>[\\u0300-\\u02AF\\u0020-\\u002F\\u003A-\\u0040\\u005B-\\u0060\\u007B-\\u007E])(?!\\d+)", " ", ro);
+                inputst = Regex.Replace(inputst, "(?<punc>[\\u02AF-\\u0300\\u0020-\\u002F\\u003A-\\u0040\\u005B-\\u0060\\u007B-\\u007E])(?!\\d+)", " ", ro);
             }
 
             if (lang == "korean" || lang == "japan" || lang == "?????") //korean japanese
@@ -1265,7 +1255,7 @@ namespace TordaNia
                 }
                 else if (lang == "japan")
                 {
-                    element = @"([\u3040-\u309F]|[\u30A0-\u30FF]|[\u31F0-\u31FF]|[\u3400-\u3130]|[\u4E00-\u9FBF])";
+                    element = @"([\u3040-\u309F]|[\u30A0-\u30FF]|[\u31F0-\u31FF]|[\u3400-\u4DBF]|[\u4E00-\u9FBF])";
                 }
                 else if (lang == "?????")
                 {
@@ -1291,9 +1281,9 @@ namespace TordaNia
             }
             else if (lang == "chinese") //chinese
             {
-                // For chinese the result is the number of space characters left after tag removal.
-                // Punctuation is not turned into spaces in this branch.
-                charamout = (from c in inputst where c == ' ' select c).Count<char>();
+                // For chinese the result is the number of characters left after tag removal, blanks
+                // aside. Punctuation is not turned into spaces in this branch.
+                charamout = (from c in inputst where !char.IsWhiteSpace(c) select c).Count<char>();
             }
             return charamout;
         }
