@@ -798,7 +798,7 @@ namespace TordaNia
                 {
                     string content_head = "";
                     string content_foot = "";
-                    string patrn = @"<trans-unit[^>]+>[\s\S]+?</trans-unit>";
+                    string patrn = @"(<trans-unit[^>]+>[\s\S]+?</trans-unit>)";
                     string c_input_file_str = "";
                     List<string> allLines = getBigFileContent(file);
                     StringBuilder builder = new StringBuilder();
@@ -829,8 +829,8 @@ namespace TordaNia
                     SetTextMessage(allLines.Count.ToString(), "ALl lines Checked!");
                     if (c_input_file_str != "")
                     {
-                        content_head = extractText(c_input_file_str, @"<body>", 1, ro);
-                        content_foot = extractText(c_input_file_str, @"</body>", 1, ro);
+                        content_head = extractText(c_input_file_str, @"^([\s\S]*?<body>)", 1, ro);
+                        content_foot = extractText(c_input_file_str, @"(</body>[\s\S]*)$", 1, ro);
                         if (content_head != "" && content_foot != "")
                         {
                             //head/foot处理好了
@@ -962,7 +962,7 @@ namespace TordaNia
                                             // matching path. When several split sets are in the
                                             // folder, the last matching file decides the prefix.
                                             txtPrefix_Content_Str = arrayOfDLLFiles[y].Substring(0, arrayOfDLLFiles[y].LastIndexOf("-")) + "-";
-                                            MatchCollection matchdynamicfilesql = Regex.Matches(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-\\d+.Sdlxliff", ro);
+                                            MatchCollection matchdynamicfilesql = Regex.Matches(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-(\\d+).Sdlxliff", ro);
                                             if (matchdynamicfilesql.Count > 0)
                                             {
                                                 FF_list.Add(int.Parse(matchdynamicfilesql[0].Groups[1].Value.ToString()));
@@ -1070,7 +1070,7 @@ namespace TordaNia
                                         if (VerifyTextWithOption(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-\\d+.xliff", ro))
                                         {
                                             txtPrefix_Content_Str = arrayOfDLLFiles[y].Substring(0, arrayOfDLLFiles[y].LastIndexOf("-")) + "-";
-                                            MatchCollection matchdynamicfilesql = Regex.Matches(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-\\d+.xliff", ro);
+                                            MatchCollection matchdynamicfilesql = Regex.Matches(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-(\\d+).xliff", ro);
                                             if (matchdynamicfilesql.Count > 0)
                                             {
                                                 FF_list.Add(int.Parse(matchdynamicfilesql[0].Groups[1].Value.ToString()));
@@ -1132,7 +1132,7 @@ namespace TordaNia
                     // as in prefix--Merged.Sdlxliff.
                     string product_file = basefile + "-Merged.Sdlxliff";
                     string phs_num = "";
-                    string patrn_trans_ele = "<trans-unit[^>]+>[\\s\\S]+?</trans-unit>";
+                    string patrn_trans_ele = "(<trans-unit[^>]+>[\\s\\S]+</trans-unit>)";
                     for (int x = 0; x < realfiles.Count; x++)
                     {
                         // Expected part names that do not exist on disk are skipped without a
@@ -1142,7 +1142,8 @@ namespace TordaNia
                             string currFs = getFileContent(realfiles[x]);
                             //只有trans-unit中间的有效
                             MatchCollection match_trans_ele = Regex.Matches(currFs, patrn_trans_ele, ro);
-                            // Only the first trans-unit match of each part file is used.
+                            // The greedy match runs from the part's first trans-unit to the end of
+                            // its last one.
                             if (match_trans_ele.Count > 0)
                             {
                                 phs_num = phs_num + match_trans_ele[0].Groups[1].Value.ToString();
@@ -1177,8 +1178,8 @@ namespace TordaNia
                     // Head and foot are read from the first part only. A missing first part
                     // throws, and the exception is shown in the catch below.
                     string c_input_file_str = getFileContent(realfiles[0]);
-                    content_head = extractText(c_input_file_str, @"<body>", 1, ro);
-                    content_foot = extractText(c_input_file_str, @"</body>", 1, ro);
+                    content_head = extractText(c_input_file_str, @"^([\s\S]*?<body>)", 1, ro);
+                    content_foot = extractText(c_input_file_str, @"(</body>[\s\S]*)$", 1, ro);
                     if (content_head != "" && content_foot != "")
                     {
 
@@ -1188,7 +1189,7 @@ namespace TordaNia
                             {
                                 string currFs = getFileContent(realfiles[x]);
                                 //只有trans-unit中间的有效
-                                MatchCollection match_trans_ele = Regex.Matches(currFs, "<trans-unit[^>]+>[\\s\\S]+?</trans-unit>", ro);
+                                MatchCollection match_trans_ele = Regex.Matches(currFs, "(<trans-unit[^>]+>[\\s\\S]+</trans-unit>)", ro);
                                 if (match_trans_ele.Count > 0)
                                 {
                                     // Trailing whitespace is trimmed so that joined parts do not

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -14,10 +15,11 @@ namespace TordaNia.Tests
     // Opens the real Form1 and runs its jobs as the buttons do once the account check is passed:
     // a private job method is called by reflection while the form's thread keeps pumping. A timer
     // on the form's thread closes every message box the job shows (under Mono each box is a Form
-    // in Application.OpenForms) and keeps its text in Messages.
+    // in Application.OpenForms) and keeps its text in Messages. Input files go to a temporary Dir.
     public sealed class FormJob : IDisposable
     {
         public readonly Form1 Form = new Form1();
+        public readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
         public readonly List<string> Messages = new List<string>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 20 };
@@ -32,6 +34,13 @@ namespace TordaNia.Tests
         public T Control<T>(string name) where T : Control
         {
             return (T)Form.Controls.Find(name, true)[0];
+        }
+
+        public string Write(string name, string text)
+        {
+            string path = Path.Combine(Dir, name);
+            File.WriteAllText(path, text);
+            return path;
         }
 
         public object Call(string method, params object[] args)
@@ -68,6 +77,7 @@ namespace TordaNia.Tests
         {
             closer.Dispose();
             Form.Dispose();
+            Directory.Delete(Dir, true);
         }
     }
 }

@@ -9,7 +9,6 @@ namespace TordaNia.Tests
 {
     public class SplitTests : IDisposable
     {
-        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
         private readonly FormJob job = new FormJob();
 
         private string Sample()
@@ -17,30 +16,23 @@ namespace TordaNia.Tests
             string[] texts = { "가나다", "라마바사", "아자차", "카타파하" };
             string units = string.Concat(texts.Select((text, i) => string.Format(
                 "<trans-unit id=\"u{0}\"><seg-source><mrk mtype=\"seg\" mid=\"{0}\"><g id=\"1{0}\">{1}<ph id=\"p{0}\">{{{0}}}</ph></g></mrk></seg-source></trans-unit>\n", i + 1, text)));
-            return Write("ko.sdlxliff", "<?xml version=\"1.0\" encoding=\"utf-8\"?><xliff version=\"1.2\"><file original=\"a.docx\" source-language=\"ko-KR\"><header></header><body>\n"
+            return job.Write("ko.sdlxliff", "<?xml version=\"1.0\" encoding=\"utf-8\"?><xliff version=\"1.2\"><file original=\"a.docx\" source-language=\"ko-KR\"><header></header><body>\n"
                 + units + "</body></file></xliff>\n");
-        }
-
-        private string Write(string name, string text)
-        {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, text);
-            return path;
         }
 
         private string[] Mids(string part)
         {
-            string text = File.ReadAllText(Path.Combine(dir, part));
+            string text = File.ReadAllText(Path.Combine(job.Dir, part));
             Assert.EndsWith("</body></file></xliff>", text);
             return Regex.Matches(text, "mid=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
         }
 
         private void AssertReport(string prefix, params string[] lines)
         {
-            string report = Directory.GetFiles(dir, prefix + "-*-Outcome_Stat_Amount.txt").Single();
+            string report = Directory.GetFiles(job.Dir, prefix + "-*-Outcome_Stat_Amount.txt").Single();
             Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, File.ReadAllBytes(report).Take(3));
-            Assert.Equal(lines.Select((line, i) => dir + "\\ko-" + (i + 1) + ".sdlxliff-->" + line),
-                File.ReadAllText(report).Split('\r').Where(line => line.StartsWith(dir)));
+            Assert.Equal(lines.Select((line, i) => job.Dir + "\\ko-" + (i + 1) + ".sdlxliff-->" + line),
+                File.ReadAllText(report).Split('\r').Where(line => line.StartsWith(job.Dir)));
             Assert.Equal("2 files has been successfully spltted!", job.Messages.Single());
         }
 
@@ -65,7 +57,7 @@ namespace TordaNia.Tests
         [Fact]
         public void SplitByRuleFileSkipsARuleThatEndsBeforeItStarts()
         {
-            string rules = Write("SplitRule.txt", "11\t13\n12\t14\n14\t12\n");
+            string rules = job.Write("SplitRule.txt", "11\t13\n12\t14\n14\t12\n");
             object ruleList = job.Call("getItemList", job.Call("getEachLineFromFile", rules), 2);
             job.Run("ProcessT_Split_BySegmentList", Sample(), ruleList, "", "korean");
             Assert.Equal(new[] { "1", "2", "3" }, Mids("ko-1.sdlxliff"));
@@ -76,7 +68,7 @@ namespace TordaNia.Tests
         [Fact]
         public void SegmentCountsEachPieceOnce()
         {
-            string file = Write("ko.sdlxliff", "<xliff><file original=\"a.docx\"><body>"
+            string file = job.Write("ko.sdlxliff", "<xliff><file original=\"a.docx\"><body>"
                 + "<mrk mtype=\"seg\" mid=\"1\"><g id=\"11\">가나다<ph id=\"p1\">{1}</ph></g><g id=\"12\">라마바사<ph id=\"p2\">{2}</ph></g></mrk>"
                 + "<mrk mtype=\"seg\" mid=\"2\"><g id=\"13\">아자차<ph id=\"p3\">{3}</ph></g></mrk></body></file></xliff>");
             job.Run("ProcessT_Split_ByPart", file, "2", "", "korean");
@@ -101,12 +93,12 @@ namespace TordaNia.Tests
         [Fact]
         public void FileWithoutSegmentsIsNotSplit()
         {
-            string file = Write("ko.sdlxliff", "<xliff><file original=\"a.docx\"><body><trans-unit id=\"u1\"><source>x</source></trans-unit></body></file></xliff>");
+            string file = job.Write("ko.sdlxliff", "<xliff><file original=\"a.docx\"><body><trans-unit id=\"u1\"><source>x</source></trans-unit></body></file></xliff>");
             job.Run("ProcessT_Split_ByChar", file, "8", "", "korean", false, false);
             job.Run("ProcessT_Split_ByPart", file, "2", "", "korean");
             job.Run("ProcessT_Split_BySegmentList", file, new List<List<string>> { new List<string> { "11", "13" } }, "", "korean");
             Assert.Equal(3, job.Messages.Count(message => message.StartsWith("Jack Pot: Cannot find xml node")));
-            Assert.Single(Directory.GetFiles(dir));
+            Assert.Single(Directory.GetFiles(job.Dir));
         }
 
         [Fact]
@@ -119,7 +111,6 @@ namespace TordaNia.Tests
         public void Dispose()
         {
             job.Dispose();
-            Directory.Delete(dir, true);
         }
     }
 }
