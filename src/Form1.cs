@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Linq;
 using System.Reflection;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace TordaNia
 {
@@ -24,7 +23,6 @@ namespace TordaNia
         /// <summary>
         /// 控件事件相应----在状态栏中显示当前进度信息
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetTextMessage(string ipos1, string ipos2)
         {
             // InvokeRequired需要比较调用线程ID和创建线程ID
@@ -45,7 +43,6 @@ namespace TordaNia
         }
 
         RegexOptions ro;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Form1()
         {
             InitializeComponent(); //这个是必须的
@@ -65,7 +62,6 @@ namespace TordaNia
             ro = RegexOptions.IgnoreCase | RegexOptions.Singleline;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private async void button1_Click(object sender, EventArgs e)
         {
             try
@@ -919,14 +915,12 @@ namespace TordaNia
                 MessageBox.Show(ex.Message);
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button2_Click(object sender, EventArgs e)
         {
             // Dispose on the form closes the window. With only this form open, the application
             // then ends.
             this.Dispose();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private async void button3_Click(object sender, EventArgs e)
         {
             try
@@ -1217,13 +1211,11 @@ namespace TordaNia
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button4_Click(object sender, EventArgs e)
         {
             this.Dispose();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int countCharacters(string inputst, List<string> lines, string lang)
         {
             int charamout = 0;
@@ -1290,7 +1282,6 @@ namespace TordaNia
         }
 
         // 读取大文件
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<string> getBigFileContent(string file)
         {
             List<string> list = new List<string>();
@@ -1316,7 +1307,6 @@ namespace TordaNia
             return list;
         }
         //读取文件
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string getFileContent(string file)
         {
             // The file is opened for ReadWrite even though it is only read, so a read-only file
@@ -1329,7 +1319,6 @@ namespace TordaNia
             return tmpst;
         }
         //创建文件
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void createFile(string file, string content)
         {
             // StreamWriter(path) overwrites any existing file and writes UTF-8 without a BOM. That
@@ -1341,7 +1330,6 @@ namespace TordaNia
             }
         }
         //以给定的选项检验匹配的字符串是否存在
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool VerifyTextWithOption(string targetst, string pattern, System.Text.RegularExpressions.RegexOptions options)
         {
             //验证某段文字在原文本中是否存在。如果存在返回真，否则返回假
@@ -1355,7 +1343,6 @@ namespace TordaNia
                 return false;
         }
         //读取每一行
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<string> getEachLineFromFile(string file)
         {
             List<string> list = new List<string>();
@@ -1377,7 +1364,6 @@ namespace TordaNia
             fsObj.Close();
             return list;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void addU8Bom(string file)
         {
             using (FileStream fsObj = new FileStream(file, FileMode.Open, FileAccess.Read))
@@ -1408,7 +1394,6 @@ namespace TordaNia
             }
         }
         //拆分函数
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<List<T>> splitList<T>(List<T> ls, int nSize)
         {
             List<List<T>> lss = new List<List<T>>();
@@ -1422,7 +1407,6 @@ namespace TordaNia
             return lss;
         }
         //通过正则表达式从一个文本中取得相应的数据
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string extractText(string inputst, string pattern, int groupnum, System.Text.RegularExpressions.RegexOptions options)
         {
             Regex myregex = new Regex(pattern, options);
@@ -1436,7 +1420,6 @@ namespace TordaNia
             }
             return targetst;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<List<string>> getItemList(List<string> list, int colnum)
         {
             List<List<string>> result_list = new List<List<string>>();
@@ -1461,7 +1444,6 @@ namespace TordaNia
         /// <summary>
         /// 清理资源
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             // components is released only on an explicit dispose, not during finalization.
