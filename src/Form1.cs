@@ -74,9 +74,9 @@ namespace TordaNia
                     string inlinelist = this.inlineList_textBox.Text.Trim();
                     string subfilenumber = this.subfileNumber_textBox.Text.Trim();
                     string lang = this.sourceLang_comboBox.SelectedItem.ToString();
-                    // Despite its name, this checkbox selects the SplitRule.txt mode. The Locked
+                    // checkBox1 selects the SplitRule.txt mode. The Locked
                     // and Translated filters come from checkedListBox1.
-                    bool ignorelockedseg = (checkBox1.Checked);
+                    bool splitByRule = checkBox1.Checked;
                     if (File.Exists(file))
                     {
                         if (Path.GetExtension(file).ToLower() == ".sdlxliff" || Path.GetExtension(file).ToLower() == ".xliff")
@@ -86,13 +86,13 @@ namespace TordaNia
                             {
                                 // Character threshold, part count and rule-file split are mutually
                                 // exclusive. Exactly one must be chosen for SDLXLIFF.
-                                if ((threshold != "" && subfilenumber != "") || (threshold != "" && ignorelockedseg == true) || (subfilenumber != "" && ignorelockedseg == true))
+                                if ((threshold != "" && subfilenumber != "") || (threshold != "" && splitByRule == true) || (subfilenumber != "" && splitByRule == true))
                                 {
                                     MessageBox.Show("The C-Sdlxliff can only support '##' OR '###' OR ignore the prelocked segments!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
                                 }
                                 // character
-                                if (threshold != "" && subfilenumber == "" && ignorelockedseg == false)
+                                if (threshold != "" && subfilenumber == "" && splitByRule == false)
                                 {
                                     //验证是否是数字
                                     bool isNum = Regex.IsMatch(threshold, "^[0-9]+$");
@@ -132,7 +132,7 @@ namespace TordaNia
                                     }
                                 }
                                 //part
-                                else if (threshold == "" && subfilenumber != "" && ignorelockedseg == false)
+                                else if (threshold == "" && subfilenumber != "" && splitByRule == false)
                                 {
                                     //验证是否是数字
                                     bool isNum = Regex.IsMatch(subfilenumber, "^[0-9]+$");
@@ -156,7 +156,7 @@ namespace TordaNia
                                     }
                                 }
                                 // split with rule file
-                                else if (threshold == "" && subfilenumber == "" && ignorelockedseg == true)
+                                else if (threshold == "" && subfilenumber == "" && splitByRule == true)
                                 {
                                     string validateProfile = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                                     // SplitRule.txt is read from the folder of the executable, not
@@ -193,7 +193,7 @@ namespace TordaNia
                             {
                                 // XLIFF supports only the part count. The character threshold and
                                 // the rule mode are rejected before any reading starts.
-                                if (threshold != "" || ignorelockedseg == true)
+                                if (threshold != "" || splitByRule == true)
                                 {
                                     MessageBox.Show("The XLIFF can only support '###' and the ignorance of locked segments is unable to be supported!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
@@ -730,12 +730,8 @@ namespace TordaNia
                                     string contents = "";
                                     for (int x = 0; x < groupedList[y].Count; x++)
                                     {
-                                        // Despite their names, repl_seg_num2 sums characters and
-                                        // repl_amount2 sums g ids. The report line below therefore
-                                        // writes ids first and characters second, matching the
-                                        // other modes.
-                                        repl_seg_num2 = repl_seg_num2 + int.Parse(groupedList[y][x].CharacterAmount);
-                                        repl_amount2 += int.Parse(groupedList[y][x].SegmentAmount);
+                                        repl_amount2 += int.Parse(groupedList[y][x].CharacterAmount);
+                                        repl_seg_num2 = repl_seg_num2 + int.Parse(groupedList[y][x].SegmentAmount);
                                         contents = contents + groupedList[y][x].GroupContent;
                                     }
                                     product_file = System.IO.Path.GetDirectoryName(file) + "\\" + System.IO.Path.GetFileNameWithoutExtension(file) + "-" + (y + 1).ToString() + ".sdlxliff";
@@ -744,7 +740,7 @@ namespace TordaNia
                                         File.Delete(product_file);
                                     }
                                     createFile(product_file, Regex.Replace(old_header_ele + contents + new_header_ele, "<file ", "", ro));
-                                    old_business_part = old_business_part + product_file + "-->" + repl_amount2.ToString() + "-->" + repl_seg_num2.ToString() + "\r";
+                                    old_business_part = old_business_part + product_file + "-->" + repl_seg_num2.ToString() + "-->" + repl_amount2.ToString() + "\r";
                                     SetTextMessage((y + 1).ToString(), System.IO.Path.GetFileName(product_file));
                                 }
                             }
