@@ -264,7 +264,7 @@ namespace TordaNia
                 {
                     string txtRepl_Content_Str1 = "";
                     int repl_total_num = 0;
-                    int segment_number = 0;
+                    int part_number = 0;
                     string old_header_ele = "";
                     string new_header_ele = "</body></file></xliff>";
                     string c_input_file_str = getFileContent(file);
@@ -290,7 +290,7 @@ namespace TordaNia
                         {
                             inlineList = this.getEachLineFromFile(inlinelist);
                         }
-                        List<int> tmp_list = new List<int>();
+                        List<int> part_list = new List<int>();
                         // The segment pattern matches a mrk seg element lazily up to the nearest
                         // closing mrk. The negative lookahead stops a match from running across
                         // the start of another seg mark.
@@ -300,7 +300,7 @@ namespace TordaNia
                         {
                             for (int x = 0; x < match_mrk_ele_str.Count; x++)
                             {
-                                int ff_num = 0;
+                                int id_num = 0;
                                 int num = 0;
                                 List<string> list = new List<string>();
                                 string current_seg_content = match_mrk_ele_str[x].Groups[0].Value.ToString();
@@ -309,7 +309,7 @@ namespace TordaNia
                                 MatchCollection seg_ids = Regex.Matches(tmp_ele, "<g id=\"[^>]+>((?:(?!<mrk)[\\s\\S])+?)</(bpt|ph|ept)>", ro);
                                 if (seg_ids.Count > 0)
                                 {
-                                    ff_num = seg_ids.Count;
+                                    id_num = seg_ids.Count;
                                     for (int seg_id_num = 0; seg_id_num < seg_ids.Count; seg_id_num++)
                                     {
                                         string inline_type = seg_ids[seg_id_num].Groups[2].Value.ToString();
@@ -343,34 +343,34 @@ namespace TordaNia
                                 // the third opens part 1.
                                 if (repl_total_num >= int.Parse(threshold))
                                 {
-                                    list.Add(segment_number.ToString());
-                                    // tmp_list holds each part number once, in the order it first
+                                    list.Add(part_number.ToString());
+                                    // part_list holds each part number once, in the order it first
                                     // appears. The write loop below produces one file per entry.
-                                    if (tmp_list.Contains(segment_number) == false)
+                                    if (part_list.Contains(part_number) == false)
                                     {
-                                        tmp_list.Add(segment_number);
+                                        part_list.Add(part_number);
                                     }
-                                    segment_number = segment_number + 1;
+                                    part_number = part_number + 1;
                                     repl_total_num = 0;
                                 }
                                 else
                                 {
-                                    list.Add(segment_number.ToString());
-                                    if (tmp_list.Contains(segment_number) == false)
+                                    list.Add(part_number.ToString());
+                                    if (part_list.Contains(part_number) == false)
                                     {
-                                        tmp_list.Add(segment_number);
+                                        part_list.Add(part_number);
                                     }
                                 }
-                                list.Add(ff_num.ToString());
+                                list.Add(id_num.ToString());
                                 segmentNum_ele_list.Add(list);
                             }
-                            if (tmp_list.Count > 0)
+                            if (part_list.Count > 0)
                             {
-                                for (int curr_seg_num = 0; curr_seg_num < tmp_list.Count; curr_seg_num++)
+                                for (int curr_part = 0; curr_part < part_list.Count; curr_part++)
                                 {
                                     int repl_seg_num = 0;
                                     int repl_amount = 0;
-                                    int ff_sum = 0;
+                                    int id_sum = 0;
                                     string contents = "";
                                     // Every part rescans the whole segment list and picks the rows
                                     // whose part number matches. This keeps segment order inside
@@ -380,11 +380,9 @@ namespace TordaNia
                                         // Row layout is [0] segment markup, [1] character count,
                                         // [2] part number and [3] number of g ids. All values are
                                         // stored as strings and parsed back with int.Parse.
-                                        string tmp1 = segmentNum_ele_list[x][2];
-                                        string tmp2 = tmp_list[curr_seg_num].ToString();
-                                        if (tmp1 == tmp2)
+                                        if (segmentNum_ele_list[x][2] == part_list[curr_part].ToString())
                                         {
-                                            ff_sum += int.Parse(segmentNum_ele_list[x][3]);
+                                            id_sum += int.Parse(segmentNum_ele_list[x][3]);
                                             repl_seg_num = repl_seg_num + 1;
                                             repl_amount += int.Parse(segmentNum_ele_list[x][1]);
                                             contents = contents + segmentNum_ele_list[x][0];
@@ -393,14 +391,14 @@ namespace TordaNia
                                     // Output files are numbered from 1, as in name-1.sdlxliff. Any
                                     // existing file with the same name is deleted first, so a
                                     // re-run overwrites the earlier output.
-                                    string product_file = System.IO.Path.GetDirectoryName(file) + "\\" + System.IO.Path.GetFileNameWithoutExtension(file) + "-" + (tmp_list[curr_seg_num] + 1).ToString() + ".sdlxliff";
+                                    string product_file = System.IO.Path.GetDirectoryName(file) + "\\" + System.IO.Path.GetFileNameWithoutExtension(file) + "-" + (part_list[curr_part] + 1).ToString() + ".sdlxliff";
                                     if (System.IO.File.Exists(product_file))
                                     {
                                         System.IO.File.Delete(product_file);
                                     }
                                     createFile(product_file, Regex.Replace(old_header_ele + contents + new_header_ele, "<file ", "", ro));
-                                    old_business_part = old_business_part + product_file + "-->" + ff_sum.ToString() + "-->" + repl_amount.ToString() + "\r";
-                                    SetTextMessage((curr_seg_num + 1).ToString(), System.IO.Path.GetFileName(product_file));
+                                    old_business_part = old_business_part + product_file + "-->" + id_sum.ToString() + "-->" + repl_amount.ToString() + "\r";
+                                    SetTextMessage((curr_part + 1).ToString(), System.IO.Path.GetFileName(product_file));
                                 }
                             }
                             if (old_business_part != "")
@@ -415,8 +413,7 @@ namespace TordaNia
                                     this.addU8Bom(old_prefix_path_fileName);
                                 }
                             }
-                            int tmp_list_count = tmp_list.Count;
-                            MessageBox.Show(tmp_list_count.ToString() + " files has been successfully spltted!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(part_list.Count.ToString() + " files has been successfully spltted!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         else
                         {
