@@ -921,7 +921,7 @@ namespace TordaNia
                 SetTextMessage("", "");
                 if (Common.validateAccount())
                 {
-                    List<int> FF_list = new List<int>();
+                    List<int> partNumbers = new List<int>();
                     string dir = this.folder_textBox.Text.Trim();
                     string baseFile = this.refSdlxliff_textBox.Text.Trim();
                     int selectedIndex = fileType_comboBox.SelectedIndex;
@@ -934,40 +934,40 @@ namespace TordaNia
                                 // EndsWith is case-sensitive here, so only files whose names end
                                 // in lower-case ".sdlxliff" are collected, including those in
                                 // subfolders.
-                                IEnumerable<string> enumOfDLLFiles = Directory.EnumerateFiles(dir, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".sdlxliff"));
-                                string[] arrayOfDLLFiles = enumOfDLLFiles.ToArray();
+                                IEnumerable<string> enumOfPartFiles = Directory.EnumerateFiles(dir, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".sdlxliff"));
+                                string[] arrayOfPartFiles = enumOfPartFiles.ToArray();
 
-                                if (arrayOfDLLFiles.Length > 0)
+                                if (arrayOfPartFiles.Length > 0)
                                 {
                                     string txtPrefix_Content_Str = "";
                                     List<string> realFiles = new List<string>();
-                                    for (int y = 0; y < arrayOfDLLFiles.Length; y++)
+                                    for (int y = 0; y < arrayOfPartFiles.Length; y++)
                                     {
-                                        if (VerifyTextWithOption(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-\\d+.Sdlxliff", ro))
+                                        if (VerifyTextWithOption(arrayOfPartFiles[y], "(?<leadname>[^>]+)-\\d+.Sdlxliff", ro))
                                         {
                                             // The prefix is everything up to the last "-" of the
                                             // matching path. When several split sets are in the
                                             // folder, the last matching file decides the prefix.
-                                            txtPrefix_Content_Str = arrayOfDLLFiles[y].Substring(0, arrayOfDLLFiles[y].LastIndexOf("-")) + "-";
-                                            MatchCollection matchdynamicfilesql = Regex.Matches(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-(\\d+).Sdlxliff", ro);
-                                            if (matchdynamicfilesql.Count > 0)
+                                            txtPrefix_Content_Str = arrayOfPartFiles[y].Substring(0, arrayOfPartFiles[y].LastIndexOf("-")) + "-";
+                                            MatchCollection matchPartNumber = Regex.Matches(arrayOfPartFiles[y], "(?<leadname>[^>]+)-(\\d+).Sdlxliff", ro);
+                                            if (matchPartNumber.Count > 0)
                                             {
-                                                FF_list.Add(int.Parse(matchdynamicfilesql[0].Groups[1].Value.ToString()));
+                                                partNumbers.Add(int.Parse(matchPartNumber[0].Groups[1].Value.ToString()));
                                             }
-                                            matchdynamicfilesql = null;
+                                            matchPartNumber = null;
                                         }
                                     }
                                     // Min throws InvalidOperationException when no file name
-                                    // matched the pattern, so an empty FF_list ends the merge with
+                                    // matched the pattern, so an empty partNumbers ends the merge with
                                     // an exception.
-                                    double min_cnt = FF_list.AsQueryable().Min();
-                                    int end_num = (int)min_cnt;
+                                    int min_cnt = partNumbers.Min();
+                                    int end_num = min_cnt;
                                     // Merge names are rebuilt as consecutive numbers starting at
                                     // the smallest one found, one per matching file. For example,
                                     // -3, -4 and -5 give min 3 and the names prefix-3, prefix-4,
                                     // prefix-5. A gap in the numbering produces a name that
                                     // File.Exists skips later.
-                                    for (; end_num < min_cnt + FF_list.Count; end_num++)
+                                    for (; end_num < min_cnt + partNumbers.Count; end_num++)
                                     {
                                         realFiles.Add(txtPrefix_Content_Str + end_num.ToString() + ".sdlxliff");
                                     }
@@ -1020,8 +1020,8 @@ namespace TordaNia
                                 {
                                     MessageBox.Show("No File in this dir!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
-                                enumOfDLLFiles = null;
-                                arrayOfDLLFiles = null;
+                                enumOfPartFiles = null;
+                                arrayOfPartFiles = null;
                             }
                             else
                             {
@@ -1046,28 +1046,28 @@ namespace TordaNia
                         {
                             if (System.IO.Directory.Exists(dir))
                             {
-                                IEnumerable<string> enumOfDLLFiles = Directory.EnumerateFiles(dir, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".xliff"));
-                                string[] arrayOfDLLFiles = enumOfDLLFiles.ToArray();
-                                if (arrayOfDLLFiles.Length > 0)
+                                IEnumerable<string> enumOfPartFiles = Directory.EnumerateFiles(dir, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".xliff"));
+                                string[] arrayOfPartFiles = enumOfPartFiles.ToArray();
+                                if (arrayOfPartFiles.Length > 0)
                                 {
                                     string txtPrefix_Content_Str = "";
                                     List<string> realFiles = new List<string>();
-                                    for (int y = 0; y < arrayOfDLLFiles.Length; y++)
+                                    for (int y = 0; y < arrayOfPartFiles.Length; y++)
                                     {
-                                        if (VerifyTextWithOption(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-\\d+.xliff", ro))
+                                        if (VerifyTextWithOption(arrayOfPartFiles[y], "(?<leadname>[^>]+)-\\d+.xliff", ro))
                                         {
-                                            txtPrefix_Content_Str = arrayOfDLLFiles[y].Substring(0, arrayOfDLLFiles[y].LastIndexOf("-")) + "-";
-                                            MatchCollection matchdynamicfilesql = Regex.Matches(arrayOfDLLFiles[y], "(?<leadname>[^>]+)-(\\d+).xliff", ro);
-                                            if (matchdynamicfilesql.Count > 0)
+                                            txtPrefix_Content_Str = arrayOfPartFiles[y].Substring(0, arrayOfPartFiles[y].LastIndexOf("-")) + "-";
+                                            MatchCollection matchPartNumber = Regex.Matches(arrayOfPartFiles[y], "(?<leadname>[^>]+)-(\\d+).xliff", ro);
+                                            if (matchPartNumber.Count > 0)
                                             {
-                                                FF_list.Add(int.Parse(matchdynamicfilesql[0].Groups[1].Value.ToString()));
+                                                partNumbers.Add(int.Parse(matchPartNumber[0].Groups[1].Value.ToString()));
                                             }
-                                            matchdynamicfilesql = null;
+                                            matchPartNumber = null;
                                         }
                                     }
-                                    double min_cnt = FF_list.AsQueryable().Min();
-                                    int end_num = (int)min_cnt;
-                                    for (; end_num < min_cnt + FF_list.Count; end_num++)
+                                    int min_cnt = partNumbers.Min();
+                                    int end_num = min_cnt;
+                                    for (; end_num < min_cnt + partNumbers.Count; end_num++)
                                     {
                                         realFiles.Add(txtPrefix_Content_Str + end_num.ToString() + ".xliff");
                                     }
@@ -1092,7 +1092,7 @@ namespace TordaNia
                             }
                         }
                     }
-                    FF_list = null;
+                    partNumbers = null;
                     dir = null;
                     baseFile = null;
                 }
@@ -1108,7 +1108,7 @@ namespace TordaNia
             }
         }
 
-        private async Task ProcessT_Merge_SDLXLIFF(string basefile, List<string> realfiles, string lead)
+        private async Task ProcessT_Merge_SDLXLIFF(string prefix, List<string> realfiles, string lead)
         {
             try
             {
@@ -1117,8 +1117,8 @@ namespace TordaNia
                 {
                     // The merged file is written next to the parts, named after the shared prefix,
                     // as in prefix--Merged.Sdlxliff.
-                    string product_file = basefile + "-Merged.Sdlxliff";
-                    string phs_num = "";
+                    string product_file = prefix + "-Merged.Sdlxliff";
+                    string mid_ele = "";
                     string patrn_trans_ele = "(<trans-unit[^>]+>[\\s\\S]+</trans-unit>)";
                     for (int x = 0; x < realfiles.Count; x++)
                     {
@@ -1133,14 +1133,14 @@ namespace TordaNia
                             // its last one.
                             if (match_trans_ele.Count > 0)
                             {
-                                phs_num = phs_num + match_trans_ele[0].Groups[1].Value.ToString();
+                                mid_ele = mid_ele + match_trans_ele[0].Groups[1].Value.ToString();
                             }
                             SetTextMessage((x + 1) + " of " + realfiles.Count, System.IO.Path.GetFileName(realfiles[x]));
                         }
                     }
                     // These closing tags mirror the ones added to each split file, and together
                     // with the lead they close the document.
-                    createFile(product_file, lead + phs_num + @"</body></file></xliff>");
+                    createFile(product_file, lead + mid_ele + @"</body></file></xliff>");
                     MessageBox.Show(realfiles.Count.ToString() + " files has been successfully merged!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 });
                 await task;
@@ -1151,14 +1151,14 @@ namespace TordaNia
             }
         }
 
-        private async Task ProcessT_Merge_XLIFF(string basefile, List<string> realfiles)
+        private async Task ProcessT_Merge_XLIFF(string prefix, List<string> realfiles)
         {
             try
             {
                 Task task;
                 task = Task.Run(() =>
                 {
-                    string product_file = basefile + "-Merged.xliff";
+                    string product_file = prefix + "-Merged.xliff";
                     string content_head = "";
                     string content_foot = "";
                     string mid_ele = "";
