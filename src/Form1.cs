@@ -158,10 +158,10 @@ namespace TordaNia
                                 // split with rule file
                                 else if (threshold == "" && subfilenumber == "" && splitByRule == true)
                                 {
-                                    string validateProfile = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                                    string exeFolder = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                                     // SplitRule.txt is read from the folder of the executable, not
                                     // from the folder of the input file.
-                                    string findSysFile = validateProfile + "\\SplitRule.txt";
+                                    string findSysFile = exeFolder + "\\SplitRule.txt";
                                     if (System.IO.File.Exists(findSysFile))
                                     {
                                         List<string> findContent = this.getEachLineFromFile(findSysFile);
@@ -266,7 +266,7 @@ namespace TordaNia
                     int repl_total_num = 0;
                     int part_number = 0;
                     string old_header_ele = "";
-                    string new_header_ele = "</body></file></xliff>";
+                    string foot_ele = "</body></file></xliff>";
                     string c_input_file_str = getFileContent(file);
 
                     // The negative lookahead skips a file element that is directly followed by
@@ -396,7 +396,7 @@ namespace TordaNia
                                     {
                                         System.IO.File.Delete(product_file);
                                     }
-                                    createFile(product_file, Regex.Replace(old_header_ele + contents + new_header_ele, "<file ", "", ro));
+                                    createFile(product_file, Regex.Replace(old_header_ele + contents + foot_ele, "<file ", "", ro));
                                     old_business_part = old_business_part + product_file + "-->" + id_sum.ToString() + "-->" + repl_amount.ToString() + "\r";
                                     SetTextMessage((curr_part + 1).ToString(), System.IO.Path.GetFileName(product_file));
                                 }
@@ -445,7 +445,7 @@ namespace TordaNia
                     string txtRepl_Content_Str1 = "";
                     string prefix_path_fileName = "";
                     string old_header_ele = "";
-                    string new_header_ele = "</body></file></xliff>";
+                    string foot_ele = "</body></file></xliff>";
 
                     string c_input_file_str = getFileContent(file);
                     MatchCollection match_header_str = Regex.Matches(c_input_file_str, @"<file ([^>]+)>(?!<sdl:editinfo)", ro);
@@ -536,7 +536,7 @@ namespace TordaNia
                                     {
                                         File.Delete(product_file);
                                     }
-                                    createFile(product_file, Regex.Replace(old_header_ele + contents + new_header_ele, "<file ", "", ro));
+                                    createFile(product_file, Regex.Replace(old_header_ele + contents + foot_ele, "<file ", "", ro));
                                     old_business_part = old_business_part + product_file + "-->" + repl_seg_num2.ToString() + "-->" + repl_amount2.ToString() + "\r";
                                     SetTextMessage((loop_num + 1).ToString(), System.IO.Path.GetFileName(product_file));
                                 }
@@ -556,8 +556,7 @@ namespace TordaNia
                                     addU8Bom(prefix_path_fileName);
                                 }
                             }
-                            int subListedContents_count = subListedContents.Count;
-                            MessageBox.Show(subListedContents_count.ToString() + " files has been successfully spltted!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(subListedContents.Count.ToString() + " files has been successfully spltted!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         else
                         {
@@ -589,7 +588,7 @@ namespace TordaNia
                     string txtRepl_Content_Str1 = "";
                     string prefix_path_fileName = "";
                     string old_header_ele = "";
-                    string new_header_ele = "</body></file></xliff>";
+                    string foot_ele = "</body></file></xliff>";
 
                     string c_input_file_str = getFileContent(file);
                     MatchCollection match_header_str = Regex.Matches(c_input_file_str, @"<file ([^>]+)>(?!<sdl:editinfo)", ro);
@@ -736,7 +735,7 @@ namespace TordaNia
                                     {
                                         File.Delete(product_file);
                                     }
-                                    createFile(product_file, Regex.Replace(old_header_ele + contents + new_header_ele, "<file ", "", ro));
+                                    createFile(product_file, Regex.Replace(old_header_ele + contents + foot_ele, "<file ", "", ro));
                                     old_business_part = old_business_part + product_file + "-->" + repl_seg_num2.ToString() + "-->" + repl_amount2.ToString() + "\r";
                                     SetTextMessage((y + 1).ToString(), System.IO.Path.GetFileName(product_file));
                                 }
@@ -756,8 +755,7 @@ namespace TordaNia
                                     addU8Bom(prefix_path_fileName);
                                 }
                             }
-                            int groupedList_count = groupedList.Count;
-                            MessageBox.Show(groupedList_count.ToString() + " files has been successfully spltted!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(groupedList.Count.ToString() + " files has been successfully spltted!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         else
                         {
@@ -882,8 +880,7 @@ namespace TordaNia
                                     return;
                                 }
 
-                                int subListedContents_count = subListedContents.Count;
-                                MessageBox.Show(subListedContents_count.ToString() + " files has been successfully spltted!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                MessageBox.Show(subListedContents.Count.ToString() + " files has been successfully spltted!", Common.methodology, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
                             else
                             {
@@ -1282,18 +1279,18 @@ namespace TordaNia
             // writing.
             using (FileStream fs = File.Open(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
-                using (BufferedStream sr = new BufferedStream(fs))
+                using (BufferedStream bs = new BufferedStream(fs))
                 {
-                    using (StreamReader sw = new StreamReader(sr))
+                    using (StreamReader sr = new StreamReader(bs))
                     {
                         string currentLine = "";
-                        while ((currentLine = sw.ReadLine()) != null)
+                        while ((currentLine = sr.ReadLine()) != null)
                         {
                             list.Add(currentLine);
                         }
-                        sw.Close();
+                        sr.Close();
                     }
-                    sr.Close();
+                    bs.Close();
                 }
                 fs.Close();
             }
@@ -1418,7 +1415,7 @@ namespace TordaNia
             List<List<string>> result_list = new List<List<string>>();
             // The separator is a tab only. Extra columns beyond colnum are ignored, and lines with
             // fewer columns are dropped without a message.
-            char[] c = { '\x0009' };
+            char[] c = { '\t' };
             for (int i = 0; i < list.Count; i++)
             {
                 string[] items = list[i].Split(c);
